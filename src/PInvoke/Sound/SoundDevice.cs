@@ -1,0 +1,118 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace PInvoke.Sound
+{
+	public enum DeviceTypes{Wave, Aux, Midi}
+
+	class SoundDevice
+	{
+		const UInt16 MUTE = 0x0000;
+		const UInt16 RIGHT_CHANNEL = 0x0000;
+		const UInt16 LEFT_CHANNEL = 0xFFFF;
+		private UInt32 generalPurposeData;
+
+		#region DllImports
+
+		[DllImport("winmm.dll")]
+		private static extern UInt32 waveOutGetVolume(Int32 uDeviceID, ref UInt32 pdwVolume);
+
+		[DllImport("winmm.dll")]
+		private static extern UInt32 waveOutSetVolume(Int32 wDeviceID, UInt32 dwVolume);
+
+		[DllImport("winmm.dll")]
+		private static extern UInt32 auxGetVolume(Int32 uDeviceID, ref UInt32 pdwVolume);
+
+		[DllImport("winmm.dll")]
+		private static extern UInt32 auxSetVolume(Int32 wDeviceID, UInt32 dwVolume);
+
+		[DllImport("winmm.dll")]
+		private static extern UInt32 midiOutGetVolume(Int32 uDeviceID, ref UInt32 pdwVolume);
+
+		[DllImport("winmm.dll")]
+		private static extern UInt32 midiOutSetVolume(Int32 wDeviceID, UInt32 dwVolume);
+
+		#endregion
+		DeviceTypes deviceType;
+
+		public SoundDevice(DeviceTypes deviceType)
+		{
+			this.deviceType = deviceType;
+		}
+
+		/// <summary>
+		/// The getter returns the high word of the packed value, which the multimedia API uses for
+		/// the right channel.
+		/// </summary>
+		public UInt16 Volume
+		{
+			get
+			{
+				GetVolume();
+				return (UInt16)(generalPurposeData >> 16);
+			}
+			set
+			{
+				// Both channels get the same level: the value goes into the low word and is then
+				// copied into the high word.
+				generalPurposeData = value;
+				generalPurposeData = (UInt32)(generalPurposeData << 16) + value;
+				SetVolume();
+			}
+		}
+
+		/// <summary>
+		/// Reads the current level first so that only the low word is touched before it is written
+		/// back.
+		/// </summary>
+		public void Mute()
+		{
+			GetVolume();
+			this.generalPurposeData = ((UInt16)this.generalPurposeData) == MUTE ?
+				this.generalPurposeData : this.generalPurposeData &= MUTE;
+			SetVolume();
+		}
+
+		public void UnMute()
+		{
+			GetVolume();
+			this.generalPurposeData = ((UInt16)this.generalPurposeData) != MUTE ?
+				this.generalPurposeData : this.generalPurposeData |= (uint)(Volume >> 16);
+			SetVolume();
+		}
+
+		#region volumeMethods
+
+		/// <summary>
+		/// Device id -1 is passed for every type, and only the branch that matches deviceType runs.
+		/// </summary>
+		private void GetVolume()
+		{
+			if (deviceType == DeviceTypes.Aux)
+				auxGetVolume(-1, ref generalPurposeData);
+			if (deviceType == DeviceTypes.Wave)
+				waveOutGetVolume(-1, ref generalPurposeData);
+			if (deviceType == DeviceTypes.Midi)
+				midiOutGetVolume(-1, ref generalPurposeData);
+		}
+
+		/// <summary>
+		/// Reading back afterwards keeps generalPurposeData in step with what the device actually
+		/// accepted.
+		/// </summary>
+		private void SetVolume()
+		{
+			if (deviceType == DeviceTypes.Aux)
+				auxSetVolume(-1, generalPurposeData);
+			if (deviceType == DeviceTypes.Wave)
+				waveOutSetVolume(-1, generalPurposeData);
+			if (deviceType == DeviceTypes.Midi)
+				midiOutSetVolume(-1, generalPurposeData);
+
+			GetVolume();
+		}
+
+		#endregion
+
+	}
+}
