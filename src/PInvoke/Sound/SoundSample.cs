@@ -42,6 +42,12 @@ namespace PInvoke.Sound
 			MidiVolume.Value = midi.Volume/0x1999;
 		}
 
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new SoundSample());
+		}
+
 		private void waveMute_CheckedChanged(object sender, EventArgs e)
 		{
 			if (waveMute.Checked)
