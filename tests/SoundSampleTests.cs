@@ -89,5 +89,18 @@ namespace PInvoke.Sound
 				Assert.Equal(5, ((TrackBar)form.Controls[slider]).Value);
 			}
 		}
+
+		[Theory, MemberData(nameof(Outputs))]
+		public void ClearingMuteBringsTheVolumeBack(DeviceTypes output, String slider, String mute)
+		{
+			Write(output, 0x80008000);
+			using (SoundSample form = new SoundSample())
+			{
+				CheckBox muteBox = (CheckBox)form.Controls[mute];
+				muteBox.Checked = true;
+				muteBox.Checked = false;
+				Assert.Equal(0x7FFD7FFDu, Read(output));
+			}
+		}
 	}
 }

@@ -69,7 +69,7 @@ namespace PInvoke.Sound
 		{
 			GetVolume();
 			this.generalPurposeData = ((UInt16)this.generalPurposeData) == MUTE ?
-				this.generalPurposeData : this.generalPurposeData &= MUTE;
+				this.generalPurposeData : this.generalPurposeData &= ~(UInt32)LEFT_CHANNEL;
 			SetVolume();
 		}
 
@@ -77,7 +77,7 @@ namespace PInvoke.Sound
 		{
 			GetVolume();
 			this.generalPurposeData = ((UInt16)this.generalPurposeData) != MUTE ?
-				this.generalPurposeData : this.generalPurposeData |= (uint)(Volume >> 16);
+				this.generalPurposeData : this.generalPurposeData |= Volume;
 			SetVolume();
 		}
 
