@@ -100,6 +100,7 @@ namespace PInvoke.Sound
 				muteBox.Checked = true;
 				muteBox.Checked = false;
 				Assert.Equal(0x7FFD7FFDu, Read(output));
+				Assert.Equal(5, ((TrackBar)form.Controls[slider]).Value);
 			}
 		}
 	}
