@@ -89,11 +89,11 @@ namespace PInvoke.Sound
 		private void GetVolume()
 		{
 			if (deviceType == DeviceTypes.Aux)
-				auxGetVolume(-1, ref generalPurposeData);
+				NativeMethods.auxGetVolume(-1, out generalPurposeData);
 			if (deviceType == DeviceTypes.Wave)
-				waveOutGetVolume(-1, ref generalPurposeData);
+				NativeMethods.waveOutGetVolume((IntPtr)(-1), out generalPurposeData);
 			if (deviceType == DeviceTypes.Midi)
-				midiOutGetVolume(-1, ref generalPurposeData);
+				NativeMethods.midiOutGetVolume((IntPtr)(-1), out generalPurposeData);
 		}
 
 		/// <summary>
@@ -103,11 +103,11 @@ namespace PInvoke.Sound
 		private void SetVolume()
 		{
 			if (deviceType == DeviceTypes.Aux)
-				auxSetVolume(-1, generalPurposeData);
+				NativeMethods.auxSetVolume(-1, generalPurposeData);
 			if (deviceType == DeviceTypes.Wave)
-				waveOutSetVolume(-1, generalPurposeData);
+				NativeMethods.waveOutSetVolume((IntPtr)(-1), generalPurposeData);
 			if (deviceType == DeviceTypes.Midi)
-				midiOutSetVolume(-1, generalPurposeData);
+				NativeMethods.midiOutSetVolume((IntPtr)(-1), generalPurposeData);
 
 			GetVolume();
 		}
