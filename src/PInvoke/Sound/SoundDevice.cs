@@ -10,7 +10,7 @@ namespace PInvoke.Sound
 		const UInt16 MUTE = 0x0000;
 		const UInt16 RIGHT_CHANNEL = 0x0000;
 		const UInt16 LEFT_CHANNEL = 0xFFFF;
-		private UInt32 generalPurposeData;
+		private UInt32 packedVolume;
 
 		#region DllImports
 
@@ -49,14 +49,14 @@ namespace PInvoke.Sound
 			get
 			{
 				GetVolume();
-				return (UInt16)(generalPurposeData >> 16);
+				return (UInt16)(packedVolume >> 16);
 			}
 			set
 			{
 				// Both channels get the same level: the value goes into the low word and is then
 				// copied into the high word.
-				generalPurposeData = value;
-				generalPurposeData = (UInt32)(generalPurposeData << 16) + value;
+				packedVolume = value;
+				packedVolume = (UInt32)(packedVolume << 16) + value;
 				SetVolume();
 			}
 		}
@@ -68,16 +68,16 @@ namespace PInvoke.Sound
 		public void Mute()
 		{
 			GetVolume();
-			this.generalPurposeData = ((UInt16)this.generalPurposeData) == MUTE ?
-				this.generalPurposeData : this.generalPurposeData &= ~(UInt32)LEFT_CHANNEL;
+			this.packedVolume = ((UInt16)this.packedVolume) == MUTE ?
+				this.packedVolume : this.packedVolume &= ~(UInt32)LEFT_CHANNEL;
 			SetVolume();
 		}
 
 		public void UnMute()
 		{
 			GetVolume();
-			this.generalPurposeData = ((UInt16)this.generalPurposeData) != MUTE ?
-				this.generalPurposeData : this.generalPurposeData |= Volume;
+			this.packedVolume = ((UInt16)this.packedVolume) != MUTE ?
+				this.packedVolume : this.packedVolume |= Volume;
 			SetVolume();
 		}
 
@@ -89,25 +89,25 @@ namespace PInvoke.Sound
 		private void GetVolume()
 		{
 			if (deviceType == DeviceTypes.Aux)
-				NativeMethods.auxGetVolume(-1, out generalPurposeData);
+				NativeMethods.auxGetVolume(-1, out packedVolume);
 			if (deviceType == DeviceTypes.Wave)
-				NativeMethods.waveOutGetVolume((IntPtr)(-1), out generalPurposeData);
+				NativeMethods.waveOutGetVolume((IntPtr)(-1), out packedVolume);
 			if (deviceType == DeviceTypes.Midi)
-				NativeMethods.midiOutGetVolume((IntPtr)(-1), out generalPurposeData);
+				NativeMethods.midiOutGetVolume((IntPtr)(-1), out packedVolume);
 		}
 
 		/// <summary>
-		/// Reading back afterwards keeps generalPurposeData in step with what the device actually
+		/// Reading back afterwards keeps packedVolume in step with what the device actually
 		/// accepted.
 		/// </summary>
 		private void SetVolume()
 		{
 			if (deviceType == DeviceTypes.Aux)
-				NativeMethods.auxSetVolume(-1, generalPurposeData);
+				NativeMethods.auxSetVolume(-1, packedVolume);
 			if (deviceType == DeviceTypes.Wave)
-				NativeMethods.waveOutSetVolume((IntPtr)(-1), generalPurposeData);
+				NativeMethods.waveOutSetVolume((IntPtr)(-1), packedVolume);
 			if (deviceType == DeviceTypes.Midi)
-				NativeMethods.midiOutSetVolume((IntPtr)(-1), generalPurposeData);
+				NativeMethods.midiOutSetVolume((IntPtr)(-1), packedVolume);
 
 			GetVolume();
 		}
