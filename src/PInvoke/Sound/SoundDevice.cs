@@ -56,7 +56,7 @@ namespace PInvoke.Sound
 				// Both channels get the same level: the value goes into the low word and is then
 				// copied into the high word.
 				packedVolume = value;
-				packedVolume = (UInt32)(packedVolume << 16) + value;
+				packedVolume = (packedVolume << 16) + value;
 				SetVolume();
 			}
 		}
